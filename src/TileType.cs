@@ -1,0 +1,8 @@
+public enum TileType
+{
+    Arid,
+    Fertile,
+    Green,
+    Plague,
+    Scorched
+}

@@ -1,0 +1,36 @@
+// Stand-in, not Unity: records triggers and calls the animation event that the host gave a trigger.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animator : Behaviour
+    {
+        /// <summary>
+        /// Host side: for a trigger's hash, the method that its clip calls as an animation event.
+        /// </summary>
+        public Dictionary<int, string> events = new Dictionary<int, string>();
+        public List<int> triggers = new List<int>();
+
+        public static int StringToHash(string name)
+        {
+            return name.GetHashCode();
+        }
+
+        public void SetTrigger(int id)
+        {
+            triggers.Add(id);
+            string method;
+            if (events.TryGetValue(id, out method))
+            {
+                foreach (Component c in gameObject.components)
+                {
+                    MonoBehaviour behaviour = c as MonoBehaviour;
+                    if (behaviour != null)
+                    {
+                        behaviour.Call(method);
+                    }
+                }
+            }
+        }
+    }
+}

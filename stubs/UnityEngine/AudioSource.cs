@@ -1,0 +1,22 @@
+// Stand-in, not Unity: records the clips it plays and sounds nothing.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AudioSource : Behaviour
+    {
+        public List<AudioClip> played = new List<AudioClip>();
+
+        /// <summary>
+        /// Nothing keeps sounding here, so there is nothing to stop.
+        /// </summary>
+        public void Stop()
+        {
+        }
+
+        public void PlayOneShot(AudioClip clip)
+        {
+            played.Add(clip);
+        }
+    }
+}

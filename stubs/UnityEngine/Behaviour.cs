@@ -1,0 +1,8 @@
+// Stand-in, not Unity: a component that can be turned off.
+namespace UnityEngine
+{
+    public class Behaviour : Component
+    {
+        public bool enabled = true;
+    }
+}

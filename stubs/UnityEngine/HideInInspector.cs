@@ -1,0 +1,9 @@
+// Stand-in, not Unity: a plain attribute.
+using System;
+
+namespace UnityEngine
+{
+    public class HideInInspector : Attribute
+    {
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in, not Unity: a bit for each layer.
+namespace UnityEngine
+{
+    public struct LayerMask
+    {
+        public int value;
+
+        public static implicit operator int(LayerMask mask)
+        {
+            return mask.value;
+        }
+
+        public static implicit operator LayerMask(int value)
+        {
+            LayerMask mask;
+            mask.value = value;
+            return mask;
+        }
+    }
+}

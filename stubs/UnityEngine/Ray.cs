@@ -1,0 +1,14 @@
+// Stand-in, not Unity: a ray from origin along direction.
+namespace UnityEngine
+{
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction;
+        }
+    }
+}
