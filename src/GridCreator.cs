@@ -15,9 +15,10 @@ public class GridCreator : MonoBehaviour
     public void GenerateGrid(int xSize, int ySize)
     {
         // Destroy is deferred to the end of the frame, so old tiles exist until then but are no
-        // longer referenced.
+        // longer referenced; their routines stop now, so they spread and pay nothing meanwhile.
         for(int i = gridParent.childCount - 1; i >= 0; i--)
         {
+            gridParent.GetChild(i).GetComponent<Growth>().StopAllCoroutines();
             Destroy(gridParent.GetChild(i).gameObject);
         }
 
