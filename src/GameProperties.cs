@@ -21,7 +21,8 @@ public class GameProperties : ScriptableObject
     public int scorchTilesPerTick = 5;
     public float scorchTickTime = 0.5f;
     /// <summary>
-    /// Seconds a tile waits after becoming Arid before its scorch texture fades.
+    /// Seconds a Scorched tile waits, once its scorch texture shows, before that texture fades and
+    /// the tile becomes Arid.
     /// </summary>
     public float regenerationTime = 10f;
 

@@ -102,7 +102,7 @@ public class Growth : MonoBehaviour
 
     IEnumerator DoInfection()
     {
-        if(currentType == TileType.Arid)
+        if(currentType == TileType.Scorched)
         {
             yield break;
         }
@@ -261,8 +261,8 @@ public class Growth : MonoBehaviour
             yield return null;
         }
 
-        // Arid is only reached here when the tile was set to Arid directly by ChangeTileType.
-        if(currentType == TileType.Arid)
+        // A scorched tile regenerates once its texture has faded in.
+        if(currentType == TileType.Scorched)
         {         
             yield return RegenerateScorched();
         }
@@ -286,7 +286,7 @@ public class Growth : MonoBehaviour
         {
             return true;
         }
-        else if (currentType != TileType.Green && targetType == TileType.Arid)
+        else if (currentType != TileType.Green && targetType == TileType.Scorched)
         {
             return true;
         }

@@ -24,6 +24,17 @@ static class Play
         Host.RunFrame(Step);
     }
 
+    /// <summary>
+    /// Starts a level of the game with the properties that the test sets.
+    /// </summary>
+    public static GameManager Game(Action<GameProperties> set)
+    {
+        Load(1);
+        set(GameManager.instance.gameProperties);
+        Host.RunFrame(Step);
+        return GameManager.instance;
+    }
+
     public static void Wait(float seconds)
     {
         for (int i = (int)Math.Round(seconds / Step); i > 0; i--)
@@ -47,6 +58,11 @@ static class Play
         RaycastHit hit;
         Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(x, y, 0)), out hit);
         return hit.transform.GetComponent<T>();
+    }
+
+    public static Growth Tile(float x, float y)
+    {
+        return At<Growth>(x, y);
     }
 
     public static T Get<T>(object target, string field)
