@@ -7,16 +7,12 @@ using Xunit;
 // The engine stand-in is one static world, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>
-/// Plays the example's scenes on the engine stand-in, as the example host does.
-/// </summary>
+// Plays the example's scenes on the engine stand-in, as the example host does.
 static class Play
 {
     public const float Step = 0.05f;
 
-    /// <summary>
-    /// Builds the scene; it starts in the next frame, so a test can set its level properties first.
-    /// </summary>
+    // Builds the scene; it starts in the next frame, so a test can set its level properties first.
     public static void Load(int buildIndex)
     {
         Scenes.Register();
@@ -24,9 +20,7 @@ static class Play
         Host.RunFrame(Step);
     }
 
-    /// <summary>
-    /// Starts a level of the game with the properties that the test sets.
-    /// </summary>
+    // Starts a level of the game with the properties that the test sets.
     public static GameManager Game(Action<GameProperties> set)
     {
         Load(1);
@@ -50,9 +44,7 @@ static class Play
         Host.RunFrame(Step);
     }
 
-    /// <summary>
-    /// The object under screen point (x, y): in the game, tile (x, y).
-    /// </summary>
+    // The object under screen point (x, y): in the game, tile (x, y).
     public static T At<T>(float x, float y) where T : class
     {
         RaycastHit hit;
