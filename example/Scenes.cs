@@ -12,17 +12,11 @@ using RTS_Cam;
 public static class Scenes
 {
     public const int TilesLayer = 8;
-    /// <summary>
-    /// The buttons of the scene last built, which the host can press.
-    /// </summary>
+    // The buttons of the scene last built, which the host can press.
     public static List<Button> buttons = new List<Button>();
-    /// <summary>
-    /// Prints what the scene last built shows beside its buttons.
-    /// </summary>
+    // Prints what the scene last built shows beside its buttons.
     public static Action screen;
-    /// <summary>
-    /// Set when a scene is built, so that the host runs the frame that starts it.
-    /// </summary>
+    // Set when a scene is built, so that the host runs the frame that starts it.
     public static bool built;
 
     public static void Register()
@@ -139,9 +133,7 @@ public static class Scenes
         built = true;
     }
 
-    /// <summary>
-    /// Level 1 has the class's defaults, level 2 a 12 x 12 grid.
-    /// </summary>
+    // Level 1 has the class's defaults, level 2 a 12 x 12 grid.
     static List<GameProperties> Levels()
     {
         GameProperties first = ScriptableObject.CreateInstance<GameProperties>();

@@ -5,9 +5,7 @@ namespace RTS_Cam
 {
     public class RTS_Camera : MonoBehaviour
     {
-        /// <summary>
-        /// The transform followed, or null.
-        /// </summary>
+        // The transform followed, or null.
         public Transform target;
 
         public void SetTarget(Transform target)

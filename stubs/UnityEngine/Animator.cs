@@ -5,9 +5,7 @@ namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        /// <summary>
-        /// Host side: for a trigger's hash, the method that its clip calls as an animation event.
-        /// </summary>
+        // Host side: for a trigger's hash, the method that its clip calls as an animation event.
         public Dictionary<int, string> events = new Dictionary<int, string>();
         public List<int> triggers = new List<int>();
 

@@ -7,9 +7,7 @@ namespace UnityEngine
     {
         public List<AudioClip> played = new List<AudioClip>();
 
-        /// <summary>
-        /// Nothing keeps sounding here, so there is nothing to stop.
-        /// </summary>
+        // Nothing keeps sounding here, so there is nothing to stop.
         public void Stop()
         {
         }

@@ -3,9 +3,7 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        /// <summary>
-        /// The first active camera tagged "MainCamera".
-        /// </summary>
+        // The first active camera tagged "MainCamera".
         public static Camera main
         {
             get
@@ -22,9 +20,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// Screen point (x, y) is the ray down from (x, camera height, y), so it names the world x, z under it.
-        /// </summary>
+        // Screen point (x, y) is the ray down from (x, camera height, y), so it names the world x, z under it.
         public Ray ScreenPointToRay(Vector3 position)
         {
             return new Ray(new Vector3(position.x, transform.position.y, position.y), new Vector3(0, -1, 0));

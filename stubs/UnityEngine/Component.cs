@@ -15,9 +15,7 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        /// <summary>
-        /// This object first, then its children depth first.
-        /// </summary>
+        // This object first, then its children depth first.
         public T GetComponentInChildren<T>() where T : class
         {
             T found = GetComponent<T>();

@@ -10,9 +10,7 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         bool active = true;
 
-        /// <summary>
-        /// A new object is alive in the scene, unless the host makes it a prefab (Host.Prefab).
-        /// </summary>
+        // A new object is alive in the scene, unless the host makes it a prefab (Host.Prefab).
         public GameObject(string name)
         {
             this.name = name;

@@ -11,9 +11,7 @@ namespace UnityEngine
         internal static List<GameObject> destroying = new List<GameObject>();
         internal static int frame;
 
-        /// <summary>
-        /// Takes a hierarchy that the host built out of the scene: it never comes alive, its copies do.
-        /// </summary>
+        // Takes a hierarchy that the host built out of the scene: it never comes alive, its copies do.
         public static void Prefab(GameObject root)
         {
             objects.Remove(root);

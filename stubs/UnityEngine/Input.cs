@@ -5,9 +5,7 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition { get; set; }
 
-        /// <summary>
-        /// Host side: set for one frame; Host.RunFrame clears it.
-        /// </summary>
+        // Host side: set for one frame; Host.RunFrame clears it.
         public static bool leftButtonDown;
 
         public static bool GetMouseButtonDown(int button)

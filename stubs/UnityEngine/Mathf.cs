@@ -12,9 +12,7 @@ namespace UnityEngine
             return (int)Math.Floor(f);
         }
 
-        /// <summary>
-        /// t is clamped to 0..1.
-        /// </summary>
+        // t is clamped to 0..1.
         public static float Lerp(float a, float b, float t)
         {
             return a + (b - a) * Math.Clamp(t, 0f, 1f);

@@ -11,9 +11,7 @@ namespace UnityEngine
         internal bool awoken, started;
         List<Coroutine> coroutines = new List<Coroutine>();
 
-        /// <summary>
-        /// Runs the routine at once up to its first yield.
-        /// </summary>
+        // Runs the routine at once up to its first yield.
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Coroutine coroutine = new Coroutine(routine);
@@ -46,9 +44,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// Calls a script message such as Start or Update, where the script has it.
-        /// </summary>
+        // Calls a script message such as Start or Update, where the script has it.
         internal void Call(string message)
         {
             MethodInfo method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
@@ -58,9 +54,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// Moves on each routine whose wait is over, once a frame at most.
-        /// </summary>
+        // Moves on each routine whose wait is over, once a frame at most.
         internal void StepCoroutines()
         {
             foreach (Coroutine coroutine in coroutines.ToArray())

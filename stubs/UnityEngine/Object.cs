@@ -16,9 +16,7 @@ namespace UnityEngine
             return Instantiate(original, position, rotation, null);
         }
 
-        /// <summary>
-        /// Copies the whole hierarchy; the copy's behaviours are awake when it returns.
-        /// </summary>
+        // Copies the whole hierarchy; the copy's behaviours are awake when it returns.
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent)
         {
             Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
@@ -43,9 +41,7 @@ namespace UnityEngine
             return copy;
         }
 
-        /// <summary>
-        /// Takes effect at the end of the frame, children included.
-        /// </summary>
+        // Takes effect at the end of the frame, children included.
         public static void Destroy(GameObject obj)
         {
             Host.destroying.Add(obj);

@@ -8,9 +8,7 @@ namespace UnityEngine
             return Raycast(ray, out hitInfo, Mathf.Infinity, ~0);
         }
 
-        /// <summary>
-        /// Finds the nearest box on a layer in layerMask.
-        /// </summary>
+        // Finds the nearest box on a layer in layerMask.
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = new RaycastHit();

@@ -11,18 +11,14 @@ namespace UnityEngine
         Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
 
-        /// <summary>
-        /// World position; moving a parent moves its children.
-        /// </summary>
+        // World position; moving a parent moves its children.
         public Vector3 position
         {
             get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
             set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
 
-        /// <summary>
-        /// Setting it keeps the world position.
-        /// </summary>
+        // Setting it keeps the world position.
         public Transform parent
         {
             get { return parentTransform; }

@@ -9,17 +9,13 @@ namespace UnityEngine.SceneManagement
         internal static Dictionary<int, Action> builders = new Dictionary<int, Action>();
         internal static int pending = -1;
 
-        /// <summary>
-        /// Host side: the code that builds the scene of a build index.
-        /// </summary>
+        // Host side: the code that builds the scene of a build index.
         public static void AddScene(int buildIndex, Action build)
         {
             builders[buildIndex] = build;
         }
 
-        /// <summary>
-        /// At the end of the frame, every live object is destroyed and the scene is built.
-        /// </summary>
+        // At the end of the frame, every live object is destroyed and the scene is built.
         public static void LoadScene(int sceneBuildIndex)
         {
             pending = sceneBuildIndex;
