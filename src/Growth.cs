@@ -118,7 +118,7 @@ public class Growth : MonoBehaviour
         Growth targetGrowth = GetRandomNeighbourOfDifferentType();
 
         // Type is checked again after the wait, since the tile may have changed meanwhile.
-        if (targetGrowth != null && currentType != TileType.Arid && currentType != TileType.Fertile)
+        if (targetGrowth != null && currentType != TileType.Scorched && currentType != TileType.Fertile)
         {
             targetGrowth.ChangeTileType(currentType);
         }

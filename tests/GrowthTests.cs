@@ -90,7 +90,7 @@ public class GrowthTests
         Assert.Equal("-F-PS --GPS ----- ----S ----S ", changed);
     }
 
-    // Green onto fertile only, plague onto arid and fertile, nothing onto green.
+    // Green onto fertile only, plague onto arid and fertile, nothing onto green; scorched spreads nothing.
     [Fact]
     public void GreenAndPlagueSpreadOntoTheTilesThatAcceptThem()
     {
@@ -118,6 +118,9 @@ public class GrowthTests
         Assert.Equal(2, grid.CountTileType(TileType.Green));
         Assert.Equal(7, grid.CountTileType(TileType.Plague));
         Assert.Equal(7, manager.PlagueCount);
+        Play.Tile(2, 2).ChangeTileType(TileType.Scorched);
+        Play.Wait(1);
+        Assert.Equal(1, grid.CountTileType(TileType.Scorched));
     }
 
     [Fact]
