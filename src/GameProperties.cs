@@ -21,8 +21,7 @@ public class GameProperties : ScriptableObject
     public int scorchTilesPerTick = 5;
     public float scorchTickTime = 0.5f;
     /// <summary>
-    /// Seconds a Scorched tile waits, once its scorch texture shows, before that texture fades and
-    /// the tile becomes Arid.
+    /// Seconds a tile waits after becoming Scorched before its scorch texture fades.
     /// </summary>
     public float regenerationTime = 10f;
 

@@ -8,38 +8,20 @@ public class GameManagerTests
     [Fact]
     public void LevelStartMakesTheGridWithEdgeNeighboursAndFloorOfTheFertileShare()
     {
-        Play.Load(1);
-        GameProperties level = GameManager.instance.gameProperties;
-        level.xSize = level.ySize = 3;
-        Play.Wait(Play.Step);
-        GameManager manager = GameManager.instance;
+        GameManager manager = Play.Game(level => level.xSize = level.ySize = 3);
         GridCreator grid = Play.Get<GridCreator>(manager, "gridCreator");
 
         Assert.Equal(4, grid.CountTileType(TileType.Fertile));
         Assert.Equal(5, grid.CountTileType(TileType.Arid));
         Assert.Equal(9, grid.PickRandomTiles(100).Distinct().Count());
-        Growth middle = Play.At<Growth>(1, 1);
-        Assert.Equal(new[] { Play.At<Growth>(0, 1), Play.At<Growth>(2, 1), Play.At<Growth>(1, 0), Play.At<Growth>(1, 2) }, middle.neighbours);
-        Assert.Equal(3, Play.At<Growth>(0, 1).neighbours.Count);
-        Assert.Equal(2, Play.At<Growth>(2, 2).neighbours.Count);
+        Growth middle = Play.Tile(1, 1);
+        Assert.Equal(new[] { Play.Tile(0, 1), Play.Tile(2, 1), Play.Tile(1, 0), Play.Tile(1, 2) }, middle.neighbours);
+        Assert.Equal(3, Play.Tile(0, 1).neighbours.Count);
+        Assert.Equal(2, Play.Tile(2, 2).neighbours.Count);
         Assert.Equal("$100", Play.Get<TextMeshProUGUI>(manager, "money").text);
         Assert.Equal(TileType.Green, manager.GetTileType());
         Assert.Equal(new[] { false, true, true }, Scenes.buttons.Take(3).Select(b => b.interactable));
         Assert.False(Play.Get<GameObject>(manager, "gameOver").activeSelf);
-    }
-
-    [Fact]
-    public void ExitReturnsToTheMenu()
-    {
-        Play.Load(1);
-        GameManager.instance.gameProperties.plagueWinPercentage = 0.01f;
-        Play.Wait(Play.Step);
-        Play.At<Growth>(0, 0).ChangeTileType(TileType.Plague);
-
-        Program.Press("exit");
-        Play.Wait(Play.Step);
-        Assert.False(GameManager.instance);
-        Assert.Equal(new[] { "play", "exit" }, Scenes.buttons.Select(b => b.gameObject.name));
     }
 
     [Fact]
@@ -96,7 +78,7 @@ public class GameManagerTests
     }
 
     [Fact]
-    public void RetryRebuildsTheLevelAndNextPlaysTheNextLevelsPropertiesUpToTheLast()
+    public void RetryRebuildsTheLevelNextPlaysTheNextLevelsPropertiesUpToTheLastAndExitReturnsToTheMenu()
     {
         GameManager manager = Play.Game(level => level.plagueWinPercentage = 0.01f);
         Growth old = Play.Tile(0, 0);
@@ -115,6 +97,12 @@ public class GameManagerTests
         Assert.Equal(144, manager.TileCount);
         manager.NextLevel();
         Assert.Equal(144, manager.TileCount);
+
+        manager.GameOver(false);
+        Program.Press("exit");
+        Play.Wait(Play.Step);
+        Assert.False(GameManager.instance);
+        Assert.Equal(new[] { "play", "exit" }, Scenes.buttons.Select(b => b.gameObject.name));
     }
 
     // The dialog's title, one-liner and shown buttons.

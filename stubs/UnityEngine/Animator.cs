@@ -1,5 +1,6 @@
 // Stand-in, not Unity: records triggers and calls the animation event that the host gave a trigger.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -20,13 +21,9 @@ namespace UnityEngine
             string method;
             if (events.TryGetValue(id, out method))
             {
-                foreach (Component c in gameObject.components)
+                foreach (MonoBehaviour behaviour in gameObject.components.OfType<MonoBehaviour>())
                 {
-                    MonoBehaviour behaviour = c as MonoBehaviour;
-                    if (behaviour != null)
-                    {
-                        behaviour.Call(method);
-                    }
+                    behaviour.Call(method);
                 }
             }
         }

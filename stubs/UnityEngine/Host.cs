@@ -1,6 +1,7 @@
 // Stand-in, not Unity: the host's side of the engine, for the example and the tests. It keeps the live
 // objects and runs frames: Start, Update, coroutines, then destroys and scene loads.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -104,18 +105,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours()
         {
-            List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-            foreach (GameObject go in objects)
-            {
-                foreach (Component c in go.components)
-                {
-                    if (c is MonoBehaviour)
-                    {
-                        behaviours.Add((MonoBehaviour)c);
-                    }
-                }
-            }
-            return behaviours;
+            return objects.SelectMany(go => go.components).OfType<MonoBehaviour>().ToList();
         }
 
         static bool Running(MonoBehaviour behaviour)
