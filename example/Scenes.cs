@@ -133,7 +133,8 @@ public static class Scenes
         built = true;
     }
 
-    // Level 1 has the class's defaults, level 2 a 12 x 12 grid.
+    // The class's defaults, but with scorch every 5 s (at 0.5 s it keeps most tiles scorched and no
+    // level ends); level 2 has a 12 x 12 grid.
     static List<GameProperties> Levels()
     {
         GameProperties first = ScriptableObject.CreateInstance<GameProperties>();
@@ -142,6 +143,7 @@ public static class Scenes
         second.ySize = 12;
         foreach (GameProperties level in new[] { first, second })
         {
+            level.scorchTickTime = 5;
             level.oneLinersWin.Add("The land is green again.");
             level.oneLinersLose.Add("The plague took the land.");
         }
