@@ -210,8 +210,8 @@ public class GameManager : MonoBehaviour
     private void UpdateCount()
     {
         float plaguePct, greenPct;
-        plaguePct = (float)PlagueCount / (float)TileCount * 100f;
-        greenPct = (float)GreenCount / (float)TileCount * 100f;
+        plaguePct = (float)PlagueCount / TileCount * 100f;
+        greenPct = (float)GreenCount / TileCount * 100f;
 
         // Lose is checked first; if both thresholds are met in one update, the win dialog
         // overwrites it.
