@@ -40,24 +40,23 @@ public class GridCreator : MonoBehaviour
         {
             for(int z = 0; z < ySize; z++)
             {
-                // Unity objects compare to false when missing; neighbours are the four
-                // edge-adjacent tiles only.
-                if(x-1 >= 0 && tileArray[x - 1, z] != false)
+                // Neighbours are the four edge-adjacent tiles only.
+                if(x-1 >= 0 && tileArray[x - 1, z] != null)
                 {
                     tileArray[x, z].neighbours.Add(tileArray[x - 1, z]);
                 }
 
-                if (x + 1 < xSize && tileArray[x + 1, z] != false)
+                if (x + 1 < xSize && tileArray[x + 1, z] != null)
                 {
                     tileArray[x, z].neighbours.Add(tileArray[x + 1, z]);
                 }
 
-                if (z - 1 >= 0 && tileArray[x, z - 1] != false)
+                if (z - 1 >= 0 && tileArray[x, z - 1] != null)
                 {
                     tileArray[x, z].neighbours.Add(tileArray[x, z - 1]);
                 }
 
-                if (z + 1 < ySize && tileArray[x, z + 1] != false)
+                if (z + 1 < ySize && tileArray[x, z + 1] != null)
                 {
                     tileArray[x, z].neighbours.Add(tileArray[x, z + 1]);
                 }
